@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="UserControls_PopupHeader" %>
+<h2><%= Page.Title %></h2>
