@@ -18,14 +18,22 @@ postback() { # __EVENTTARGET, then further fields
     curl -s -b $jar -c $jar $site --data-urlencode "__EVENTTARGET=$1" --data-urlencode "__VIEWSTATE=$(field __VIEWSTATE)" --data-urlencode "__EVENTVALIDATION=$(field __EVENTVALIDATION)" ${2:+--data-urlencode "$2"}
 }
 
-page=$(curl -sL -b $jar -c $jar "http://127.0.0.1:18080/stubs/Terminal.aspx?user=t1")
+curl -s -o /dev/null -c $jar "http://127.0.0.1:18080/stubs/Terminal.aspx?user=t1"
+page=$(curl -s -b $jar $site)
+reload="fraNetNet.ReloadMarketWatch"
 check "view lists the user's own templates" 'grep -q ">Spare<" <<< "$page" && ! grep -q ">Other<" <<< "$page"'
 check "view marks the default row" 'grep -A2 "defProfileSel" <<< "$page" | grep -q "\">Main<"'
 check "view shows the headers' resource names" 'grep -q ">Template</th><th scope=\"col\">Action<" <<< "$page"'
 check "view encodes the name for the delete script" 'grep -q "&#39;0&#39;, &#39;O\\\\u0027Neil&#39;);" <<< "$page"'
 
+check "loadMkt of \" 1 \" reloads the market watch" 'curl -s -b $jar "$site?loadMkt=%201%20" | grep -q $reload'
+check "loadMkt=0 leaves the market watch" '! curl -s -b $jar "$site?loadMkt=0" | grep -q $reload'
+
 answer=$(postback "$(row Spare)lnkDelete")
 check "delete removes the template" '! grep -q ">Spare<" <<< "$answer" && [ -z "$(sqlite3 App_Data/Profile.db "SELECT 1 FROM UserTemplate WHERE TemplateName = '"'Spare'"'")" ]'
+check "delete reloads the market watch" 'grep -q $reload <<< "$answer"'
+check "edit shows the template's details" 'postback "$(row "O'"'"'Neil")lnkEdit" | grep -q "<p id=\"name\">O&#39;Neil</p>"'
+check "add shows empty details" 'postback "" btnAddNewTemplate=Add | grep -q "<p id=\"name\"></p>"'
 
 check "an error is logged and the page still answers" 'curl -sf -o /dev/null $site && grep -q "TemplateList.aspx BindTemplateDatagrid" App_Data/Error.log'
 
