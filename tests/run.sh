@@ -2,7 +2,7 @@
 cd "$(dirname "$0")/.."
 site=http://127.0.0.1:18080/Trading/TemplateList.aspx
 jar=$(mktemp)
-sqlite3 App_Data/Profile.db "DELETE FROM UserTemplate; INSERT INTO UserTemplate VALUES ('t1', 'Main', '1'), ('t1', 'O''Neil', '0'), ('t1', 'Spare', '0'), ('t2', 'Other', '1');"
+sqlite3 App_Data/Profile.db "DELETE FROM UserTemplate WHERE UserCode IN ('t1', 't2'); INSERT INTO UserTemplate VALUES ('t1', 'Main', '1'), ('t1', 'O''Neil', '0'), ('t1', 'Spare', '0'), ('t2', 'Other', '1');"
 rm -f App_Data/Error.log
 bash serve.sh 18080 19000 > /dev/null 2>&1 & server=$!
 trap 'kill $server; rm -f $jar' EXIT
