@@ -6,7 +6,7 @@ sqlite3 App_Data/Profile.db "DELETE FROM UserTemplate WHERE UserCode IN ('t1', '
 rm -f App_Data/Error.log
 bash serve.sh 18080 19000 > /dev/null 2>&1 & server=$!
 trap 'kill $server; rm -f $jar' EXIT
-for i in $(seq 90); do curl -sf -o /dev/null $site && break; sleep 1; done
+for i in $(seq 90); do curl -sf -o /dev/null http://127.0.0.1:18080/stubs/MarketWatch.aspx && break; sleep 1; done
 
 passed=0 failed=0
 check() { # name, then a command that succeeds when the rule holds
