@@ -23,16 +23,6 @@ public class TemplateList : FT.BasePage, System.Web.SessionState.IRequiresSessio
     private static bool bIncludeStackTrace = FT.GenericBL.GenericConfigManager.EXCEPTION_STACKTRACE_STATUS;
     private string strTemplateName = string.Empty;
 
-    protected DefaultProfile Profile
-    {
-        get { return (HttpContext.Current.Profile as DefaultProfile); }
-    }
-
-    protected ASP.global_asax ApplicationInstance
-    {
-        get { return (this.Context.ApplicationInstance as ASP.global_asax); }
-    }
-
     protected void Page_Load(object sender, EventArgs e)
     {
         try
