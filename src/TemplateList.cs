@@ -33,8 +33,7 @@ public class TemplateList : FT.BasePage, System.Web.SessionState.IRequiresSessio
                 // other value, or no value at all, leaves the market watch as it is.
                 if ((Request.QueryString.Count > 0) && (Request.QueryString["loadMkt"] != null))
                 {
-                    string strLoadMarket = Request.QueryString["loadMkt"].ToString();
-                    if (strLoadMarket.Trim() == "1")
+                    if (Request.QueryString["loadMkt"].Trim() == "1")
                     {
                         ReloadMarketWatch();
                     }
@@ -77,13 +76,13 @@ public class TemplateList : FT.BasePage, System.Web.SessionState.IRequiresSessio
             if (e.Row.RowType == DataControlRowType.DataRow)
             {
                 Label lblTemplate = (Label)e.Row.FindControl("lblTemplate");
-                strTemplateName = lblTemplate.Text.ToString().Trim();
+                strTemplateName = lblTemplate.Text.Trim();
 
                 TextBox txtDefault = (TextBox)e.Row.FindControl("txtDefault");
 
                 // A default flag of "1" marks the default template, and that row gets the
                 // highlight style.
-                if (txtDefault.Text.ToString().Trim().Equals("1"))
+                if (txtDefault.Text.Trim().Equals("1"))
                 {
                     e.Row.CssClass = "defProfileSel";
                 }
@@ -97,7 +96,7 @@ public class TemplateList : FT.BasePage, System.Web.SessionState.IRequiresSessio
                 // Both values are JavaScript-string-encoded so a quote in a template name cannot
                 // break the confirmation script. The default flag is passed along so the
                 // client-side check can treat the default template differently.
-                lnkDelete.Attributes.Add("onClick", "JavaScript:return ConfirmTemplateDeletion('" + HttpUtility.JavaScriptStringEncode(txtDefault.Text.ToString().Trim()) + "', '" + HttpUtility.JavaScriptStringEncode(strTemplateName) + "');");
+                lnkDelete.Attributes.Add("onClick", "JavaScript:return ConfirmTemplateDeletion('" + HttpUtility.JavaScriptStringEncode(txtDefault.Text.Trim()) + "', '" + HttpUtility.JavaScriptStringEncode(strTemplateName) + "');");
             }
 
             //Changing the header texts to language specific.
@@ -106,8 +105,7 @@ public class TemplateList : FT.BasePage, System.Web.SessionState.IRequiresSessio
                 // Every header cell's text is used as a resource key for the current culture.
                 for (int i = 0; i < e.Row.Cells.Count; i++)
                 {
-                    string strPropertyName = ResourceManager.GetCultureSpecificNames(e.Row.Cells[i].Text);
-                    e.Row.Cells[i].Text = strPropertyName;
+                    e.Row.Cells[i].Text = ResourceManager.GetCultureSpecificNames(e.Row.Cells[i].Text);
                 }
             }
         }
